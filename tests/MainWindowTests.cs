@@ -1,0 +1,179 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using SM_Series_SDK;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SM_Series_SDK.Tests
+{
+    /// <summary>
+    /// Works the main window through its controls, with the driver stand-in playing the devices
+    /// named in SPDBUSBM_DEVICES.
+    /// </summary>
+    public class MainWindowTests
+    {
+        static SDK_USBm Open(string devices)
+        {
+            Environment.SetEnvironmentVariable("SPDBUSBM_DEVICES", devices);
+            SDK_USBm form = new SDK_USBm();
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        static void Click(Form form, string name)
+        {
+            Find<Button>(form, name).PerformClick();
+        }
+
+        static void Choose(Form form, int channel)
+        {
+            Find<ComboBox>(form, "cbSelChannel").SelectedIndex = channel;
+        }
+
+        // Clicks Get Data And Save and returns the file's rows after the header, split at tabs.
+        static string[][] Save(SDK_USBm form, string name)
+        {
+            Find<TextBox>(form, "SaveFileName").Text = name;
+            Click(form, "GetDataAll");
+            string[] lines = File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + name + ".txt");
+            Assert.Equal("Index\tWavelength(nm)\t\tIntensity", lines[0]);
+            return lines.Skip(1).Select(l => l.Split('\t')).ToArray();
+        }
+
+        static int[] Intensities(string[][] rows)
+        {
+            return rows.Select(r => r[3] == "" ? 0 : int.Parse(r[3])).ToArray();
+        }
+
+        // Runs action while a modal window that clicking button opens is open, then closes it.
+        static Form WhileModal(Form form, string button, Action<Form> action)
+        {
+            Form modal = null;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                modal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form);
+                if (modal == null)
+                    return;
+                timer.Stop();
+                try { action(modal); }
+                finally { modal.Close(); }
+            };
+            timer.Start();
+            Click(form, button);
+            timer.Dispose();
+            return modal;
+        }
+
+        [Fact]
+        public void StartListsTheChannelsAndCheckConnectionsListsThemAgain()
+        {
+            using (SDK_USBm form = Open("SM304:1001,SM242:1002:old"))
+            {
+                ComboBox channels = Find<ComboBox>(form, "cbSelChannel");
+                Assert.Equal(new[] { "Ch#0 : SM304-1001", "Ch#1 : SM242-1002" }, channels.Items.Cast<string>());
+                Assert.Equal("Testing the USB borad... OK!  Dev Num : 2", Find<TextBox>(form, "CheckConText").Text);
+                Assert.Equal(0, channels.SelectedIndex);
+
+                Click(form, "CheckConnections");
+                Assert.Equal(2, channels.Items.Count);
+            }
+            using (SDK_USBm form = Open(""))
+            {
+                Assert.Equal("The USB board does not work correctly.", Find<TextBox>(form, "CheckConText").Text);
+                Assert.Empty(Find<ComboBox>(form, "cbSelChannel").Items);
+                Assert.False(Find<Button>(form, "GetDataAll").Enabled);
+            }
+        }
+
+        [Fact]
+        public void ChoosingAChannelBringsBackItsIntegrationTime()
+        {
+            using (SDK_USBm form = Open("SM304:1001,SM242:1002"))
+            {
+                NumericUpDown intTime = Find<NumericUpDown>(form, "nIntTime");
+                intTime.Value = 75;
+                Choose(form, 1);
+                Assert.Equal(30, intTime.Value);
+                Choose(form, 0);
+                Assert.Equal(75, intTime.Value);
+                Assert.Equal(75, form.pDeviceInfo[0].lIntTime);
+            }
+        }
+
+        [Fact]
+        public void LongerIntegrationTimeGivesHigherIntensities()
+        {
+            using (SDK_USBm form = Open("SM304:1001"))
+            {
+                Find<NumericUpDown>(form, "nIntTime").Value = 5;
+                int shortPeak = Intensities(Save(form, "short")).Max();
+                Find<NumericUpDown>(form, "nIntTime").Value = 50;
+                int longPeak = Intensities(Save(form, "long")).Max();
+                Assert.True(longPeak > 2 * shortPeak, shortPeak + " then " + longPeak);
+            }
+        }
+
+        [Fact]
+        public void SaveWritesOneRowPerRealPixelAtTheFactoryWavelengths()
+        {
+            using (SDK_USBm form = Open("SM242:1002"))
+            {
+                string[][] rows = Save(form, "factory");
+                double[] table = new double[2048];
+                SPdbUSBm.spGetWLTable(table, 0);
+
+                Assert.Equal(2048, rows.Length);
+                Assert.Equal(Enumerable.Range(1, 2048).Select(i => i.ToString()), rows.Select(r => r[0]));
+                Assert.Equal(table.Select(w => w.ToString("####.####")), rows.Select(r => r[1]));
+                Assert.All(Intensities(rows), v => Assert.InRange(v, 1000, 65535));
+            }
+        }
+
+        [Fact]
+        public void ExternalEdgeOnANewDeviceWaitsForTheTrigger()
+        {
+            using (SDK_USBm form = Open("SM304:1001"))
+            {
+                Find<RadioButton>(form, "rbExternalTrgRising").Checked = true;
+                Click(form, "btnTriggerMode");
+                Assert.All(Intensities(Save(form, "edge")), v => Assert.True(v > 1000));
+            }
+        }
+
+        [Fact]
+        public void FreeRunNextOnAnOlderDeviceIsRefused()
+        {
+            using (SDK_USBm form = Open("SM242:1002:old"))
+            {
+                Assert.True(Find<RadioButton>(form, "rbFreeRunPrev").Checked);
+                Find<RadioButton>(form, "rbFreeRunNext").Checked = true;
+                Form message = WhileModal(form, "btnTriggerMode", m => { });
+                Assert.NotNull(message);
+                Assert.Contains("MessageBox", message.GetType().Name);
+            }
+        }
+
+        [Fact]
+        public void OffsetCorrectionAfterReadDarkLowersTheIntensities()
+        {
+            using (SDK_USBm form = Open("SM304:1001"))
+            {
+                int before = Intensities(Save(form, "plain")).Sum();
+                Click(form, "btnReadDark");
+                Find<CheckBox>(form, "chkOffsetCorrection").Checked = true;
+                int after = Intensities(Save(form, "offset")).Sum();
+                Assert.True(after < before - 512 * 1000, before + " then " + after);
+            }
+        }
+    }
+}
