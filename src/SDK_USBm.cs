@@ -816,6 +816,7 @@ namespace SM_Series_SDK
             0,
             0,
             0});
+            this.nTimeAvg.ValueChanged += new System.EventHandler(this.TimeAverage_TextChanged);
             // 
             // label4
             // 

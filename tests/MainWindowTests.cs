@@ -164,6 +164,27 @@ namespace SM_Series_SDK.Tests
         }
 
         [Fact]
+        public void TimeAverageSavesTheMeanOfThatManyFramesAndStaysWithItsChannel()
+        {
+            using (SDK_USBm form = Open("SM242:1002,SM304:1001"))
+            {
+                NumericUpDown timeAvg = Find<NumericUpDown>(form, "nTimeAvg");
+                timeAvg.Value = 3;
+                // The first four hundred pixels lie well before the first peak: in one frame they
+                // spread by the noise, in the mean of three less.
+                double[] dark = Intensities(Save(form, "average")).Take(400).Select(v => (double)v).ToArray();
+                double mean = dark.Average();
+                double spread = Math.Sqrt(dark.Sum(v => (v - mean) * (v - mean)) / dark.Length);
+                Assert.InRange(spread, 0.5, 2.0);
+
+                Choose(form, 1);
+                Assert.Equal(1, timeAvg.Value);
+                Choose(form, 0);
+                Assert.Equal(3, timeAvg.Value);
+            }
+        }
+
+        [Fact]
         public void OffsetCorrectionAfterReadDarkLowersTheIntensities()
         {
             using (SDK_USBm form = Open("SM304:1001"))
