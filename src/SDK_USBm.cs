@@ -471,7 +471,7 @@ namespace SM_Series_SDK
             m_dNmArray[11] = 912.3;
             m_dPxArray[11] = 1570.0;
 
-            SPdbUSBm.spPolyFit(m_dPxArray, m_dNmArray, 12, pCalWavelength, 3);
+            SPdbUSBm.spPolyFit(m_dPxArray, m_dNmArray, 12, dCoefficient, 3);
         }
 
         private void TimeAverage_TextChanged(object sender, EventArgs e)

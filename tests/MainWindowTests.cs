@@ -140,6 +140,23 @@ namespace SM_Series_SDK.Tests
         }
 
         [Fact]
+        public void UserCalibrationGivesTheFittedWavelengthsAndFactoryBringsBackTheTable()
+        {
+            using (SDK_USBm form = Open("SM242:1002"))
+            {
+                Find<RadioButton>(form, "rb_UserData").Checked = true;
+                string[][] rows = Save(form, "user");
+                Assert.InRange(double.Parse(rows[347][1]), 253.7 - 0.5, 253.7 + 0.5);
+                Assert.InRange(double.Parse(rows[1569][1]), 912.3 - 0.5, 912.3 + 0.5);
+
+                Find<RadioButton>(form, "rb_FactoryData").Checked = true;
+                double[] table = new double[2048];
+                SPdbUSBm.spGetWLTable(table, 0);
+                Assert.Equal(table[347].ToString("####.####"), Save(form, "factoryAgain")[347][1]);
+            }
+        }
+
+        [Fact]
         public void ExternalEdgeOnANewDeviceWaitsForTheTrigger()
         {
             using (SDK_USBm form = Open("SM304:1001"))
