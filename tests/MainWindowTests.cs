@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
 using SM_Series_SDK;
 using Xunit;
 
@@ -58,7 +60,7 @@ namespace SM_Series_SDK.Tests
         static Form WhileModal(Form form, string button, Action<Form> action)
         {
             Form modal = null;
-            Timer timer = new Timer { Interval = 100 };
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 modal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form);
@@ -211,6 +213,41 @@ namespace SM_Series_SDK.Tests
                 Find<CheckBox>(form, "chkOffsetCorrection").Checked = true;
                 int after = Intensities(Save(form, "offset")).Sum();
                 Assert.True(after < before - 512 * 1000, before + " then " + after);
+            }
+        }
+
+        [Fact]
+        public void GraphPlotsTheChannelUntilStoppedAndStartsAgain()
+        {
+            using (SDK_USBm form = Open("SM304:1001"))
+            {
+                double[] table = new double[512];
+                SPdbUSBm.spGetWLTable(table, 0);
+                double[] plotted = null;
+                bool stopped = false, restarted = false;
+
+                Graph graph = (Graph)WhileModal(form, "Graph", window =>
+                {
+                    Graph g = (Graph)window;
+                    DataPointCollection points = Find<Chart>(g, "chart1").Series.Single(s => s.Name == "Intensity").Points;
+                    for (int i = 0; i < 100 && points.Count < 512; i++)
+                    {
+                        Thread.Sleep(50);
+                        Application.DoEvents();
+                    }
+                    plotted = points.Select(p => p.XValue).ToArray();
+
+                    Thread reading = g.DataThread;
+                    Click(g, "chart_bViewStop");
+                    stopped = reading.Join(5000);
+                    Click(g, "chart_bReStart");
+                    restarted = g.DataThread != reading && g.DataThread.IsAlive;
+                });
+
+                Assert.Equal(table, plotted);
+                Assert.True(stopped);
+                Assert.True(restarted);
+                Assert.True(graph.DataThread.Join(5000));
             }
         }
     }

@@ -27,11 +27,20 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public string Title { get; set; }
         public StringAlignment TitleAlignment { get; set; } = StringAlignment.Center;
         public IntervalAutoMode IntervalAutoMode { get; set; }
-        // NaN leaves the bound or the step to the data.
-        public double Maximum { get; set; } = double.NaN;
-        public double Minimum { get; set; } = double.NaN;
-        public double Interval { get; set; } = double.NaN;
+        internal Chart Chart;
+        private double maximum = double.NaN, minimum = double.NaN, interval = double.NaN;
+
+        // NaN leaves the bound or the step to the data; a change repaints the chart.
+        public double Maximum { get { return maximum; } set { maximum = value; Changed(); } }
+        public double Minimum { get { return minimum; } set { minimum = value; Changed(); } }
+        public double Interval { get { return interval; } set { interval = value; Changed(); } }
         public double IntervalOffset { get; set; } = double.NaN;
+
+        private void Changed()
+        {
+            if (Chart != null)
+                Chart.Invalidate();
+        }
 
         // The axis range and label step for data from dataMin to dataMax: what is not fixed is
         // rounded out to a whole number of steps.
@@ -132,6 +141,22 @@ namespace System.Windows.Forms.DataVisualization.Charting
         }
     }
 
+    public class ChartAreaCollection : Collection<ChartArea>
+    {
+        private readonly Chart owner;
+
+        internal ChartAreaCollection(Chart owner)
+        {
+            this.owner = owner;
+        }
+
+        protected override void InsertItem(int index, ChartArea item)
+        {
+            item.AxisX.Chart = item.AxisY.Chart = owner;
+            base.InsertItem(index, item);
+        }
+    }
+
     public class SeriesCollection : Collection<Series>
     {
         private readonly Chart owner;
@@ -153,13 +178,14 @@ namespace System.Windows.Forms.DataVisualization.Charting
     {
         public Chart()
         {
+            ChartAreas = new ChartAreaCollection(this);
             Series = new SeriesCollection(this);
             BackColor = Color.White;
             DoubleBuffered = true;
             ResizeRedraw = true;
         }
 
-        public List<ChartArea> ChartAreas { get; } = new List<ChartArea>();
+        public ChartAreaCollection ChartAreas { get; }
         public List<Legend> Legends { get; } = new List<Legend>();
         public SeriesCollection Series { get; }
 
