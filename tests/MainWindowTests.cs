@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using SM_Series_SDK;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -57,9 +56,11 @@ namespace SM_Series_SDK.Tests
         }
 
         // Runs action while a modal window that clicking button opens is open, then closes it.
+        // What the action throws is thrown here, not inside the window's message loop.
         static Form WhileModal(Form form, string button, Action<Form> action)
         {
             Form modal = null;
+            Exception failure = null;
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
@@ -68,11 +69,14 @@ namespace SM_Series_SDK.Tests
                     return;
                 timer.Stop();
                 try { action(modal); }
+                catch (Exception error) { failure = error; }
                 finally { modal.Close(); }
             };
             timer.Start();
             Click(form, button);
             timer.Dispose();
+            if (failure != null)
+                throw failure;
             return modal;
         }
 
@@ -204,11 +208,18 @@ namespace SM_Series_SDK.Tests
         }
 
         [Fact]
-        public void OffsetCorrectionAfterReadDarkLowersTheIntensities()
+        public void BaselineAndOffsetCorrectionsLowerTheIntensities()
         {
             using (SDK_USBm form = Open("SM304:1001"))
             {
                 int before = Intensities(Save(form, "plain")).Sum();
+                CheckBox baseline = Find<CheckBox>(form, "chkBaselineCorreection");
+                baseline.Checked = true;
+                int[] floored = Intensities(Save(form, "baseline"));
+                Assert.Equal(0, floored.Min());
+                Assert.True(floored.Sum() < before - 512 * 1000, before + " then " + floored.Sum());
+                baseline.Checked = false;
+
                 Click(form, "btnReadDark");
                 Find<CheckBox>(form, "chkOffsetCorrection").Checked = true;
                 int after = Intensities(Save(form, "offset")).Sum();
