@@ -225,10 +225,9 @@ namespace SM_Series_SDK
             else
             { 
                 sRett = SPdbUSBm.spSetIntEx(pDeviceInfo[CurrentCh].lIntTime, CurrentCh);
-
-                if(pDeviceInfo[CurrentCh].Model.ToString().Contains("SM304"))
-                    btnReadDark.Enabled = false;
             }
+
+            btnReadDark.Enabled = pDeviceInfo[CurrentCh].Model.ToString().Contains("SM304");
 
 
         }
@@ -419,7 +418,8 @@ namespace SM_Series_SDK
             nTimeAvg.Enabled = state;
 
             rb_FactoryData.Checked = state;
-            CheckConnections.Enabled = state;
+            // Check Connections stays enabled, so that a check that found no device can be tried again.
+            CheckConnections.Enabled = true;
 
             if (state == true)
             {

@@ -98,6 +98,11 @@ namespace SM_Series_SDK.Tests
                 Assert.Equal("The USB board does not work correctly.", Find<TextBox>(form, "CheckConText").Text);
                 Assert.Empty(Find<ComboBox>(form, "cbSelChannel").Items);
                 Assert.False(Find<Button>(form, "GetDataAll").Enabled);
+
+                Environment.SetEnvironmentVariable("SPDBUSBM_DEVICES", "SM304:1001");
+                Click(form, "CheckConnections");
+                Assert.Single(Find<ComboBox>(form, "cbSelChannel").Items);
+                Assert.True(Find<Button>(form, "GetDataAll").Enabled);
             }
         }
 
@@ -210,8 +215,12 @@ namespace SM_Series_SDK.Tests
         [Fact]
         public void BaselineAndOffsetCorrectionsLowerTheIntensities()
         {
-            using (SDK_USBm form = Open("SM304:1001"))
+            using (SDK_USBm form = Open("SM242:1002,SM304:1001"))
             {
+                Button readDark = Find<Button>(form, "btnReadDark");
+                Assert.False(readDark.Enabled);
+                Choose(form, 1);
+                Assert.True(readDark.Enabled);
                 int before = Intensities(Save(form, "plain")).Sum();
                 CheckBox baseline = Find<CheckBox>(form, "chkBaselineCorreection");
                 baseline.Checked = true;
@@ -224,6 +233,9 @@ namespace SM_Series_SDK.Tests
                 Find<CheckBox>(form, "chkOffsetCorrection").Checked = true;
                 int after = Intensities(Save(form, "offset")).Sum();
                 Assert.True(after < before - 512 * 1000, before + " then " + after);
+
+                Choose(form, 0);
+                Assert.False(readDark.Enabled);
             }
         }
 
