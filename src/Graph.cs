@@ -72,7 +72,7 @@ namespace SM_Series_SDK
             }	//if  
         }// plot chart
 
-        public void Woker()
+        public void Worker()
         {
             // The loop has no exit; capture ends only when Stop or closing the form aborts the
             // thread.
@@ -93,7 +93,7 @@ namespace SM_Series_SDK
             }//while(true)          
         }
 
-        private void Form2_FormClosed(object sender, FormClosedEventArgs e)
+        private void Graph_FormClosed(object sender, FormClosedEventArgs e)
         {
             if (DataThread != null && (DataThread.IsAlive == true))
                 DataThread.Abort();
@@ -126,12 +126,12 @@ namespace SM_Series_SDK
             // capture is never doubled.
             if (DataThread == null)
             {
-                DataThread = new Thread(Woker);
+                DataThread = new Thread(Worker);
                 DataThread.Start();
             }
             if (DataThread.IsAlive == false)
             {
-                DataThread = new Thread(Woker);
+                DataThread = new Thread(Worker);
                 DataThread.Start();
             }
         }

@@ -48,7 +48,7 @@ namespace SM_Series_SDK
         private NumericUpDown nIntTime;
         private GroupBox groupBox1;
         private CheckBox chkOffsetCorrection;
-        private CheckBox chkBaselineCorreection;
+        private CheckBox chkBaselineCorrection;
         private Button btnReadDark;
         private GroupBox groupBox2;
         private RadioButton rbSWTrigger;
@@ -284,12 +284,12 @@ namespace SM_Series_SDK
 
             if (graph.DataThread == null)
             {
-                graph.DataThread = new Thread(new ThreadStart(graph.Woker));
+                graph.DataThread = new Thread(new ThreadStart(graph.Worker));
                 graph.DataThread.Start();
             }
             if (graph.DataThread.IsAlive == false)
             {
-                graph.DataThread = new Thread(new ThreadStart(graph.Woker));
+                graph.DataThread = new Thread(new ThreadStart(graph.Worker));
                 graph.DataThread.Start();
             }
 
@@ -401,7 +401,7 @@ namespace SM_Series_SDK
             }
         }
 
-        private void Close_Click_1(object sender, EventArgs e)
+        private void Close_Click(object sender, EventArgs e)
         {
             // The Button field named Close hides Form.Close inside this class, so the form's own
             // Close method is reached through base.
@@ -426,7 +426,7 @@ namespace SM_Series_SDK
                 if (pDeviceInfo[CurrentCh].Model.ToString() == "SM304")
                 {
                     btnReadDark.Enabled = true;
-                    chkBaselineCorreection.Enabled = true;
+                    chkBaselineCorrection.Enabled = true;
                     chkOffsetCorrection.Enabled = true;
                 }
             }
@@ -474,7 +474,7 @@ namespace SM_Series_SDK
             SPdbUSBm.spPolyFit(m_dPxArray, m_dNmArray, 12, dCoefficient, 3);
         }
 
-        private void TimeAverage_TextChanged(object sender, EventArgs e)
+        private void nTimeAvg_ValueChanged(object sender, EventArgs e)
         {
             pDeviceInfo[CurrentCh].lTimeAvg = (int)nTimeAvg.Value;
         }
@@ -492,17 +492,17 @@ namespace SM_Series_SDK
             short sRet = SPdbUSBm.spReadDark(lBuffer, (int)nTimeAvg.Value, CurrentCh);
 
             // The dark read unlocks the correction checkboxes, which start disabled.
-            chkBaselineCorreection.Enabled = true;
+            chkBaselineCorrection.Enabled = true;
             chkOffsetCorrection.Enabled = true;
         }
 
-        private void chkBaselineCorreection_CheckedChanged(object sender, EventArgs e)
+        private void chkBaselineCorrection_CheckedChanged(object sender, EventArgs e)
         {
             Int16 sRet;
             Int16 StepSize = 2000;
             double K = 1.5;
 
-            sRet = SPdbUSBm.spSetBaseLineCorrection(chkBaselineCorreection.Checked, StepSize, K, CurrentCh);
+            sRet = SPdbUSBm.spSetBaseLineCorrection(chkBaselineCorrection.Checked, StepSize, K, CurrentCh);
         }
 
         private void chkOffsetCorrection_CheckedChanged(object sender, EventArgs e)
@@ -603,7 +603,7 @@ namespace SM_Series_SDK
             this.rb_FactoryData = new System.Windows.Forms.RadioButton();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.chkOffsetCorrection = new System.Windows.Forms.CheckBox();
-            this.chkBaselineCorreection = new System.Windows.Forms.CheckBox();
+            this.chkBaselineCorrection = new System.Windows.Forms.CheckBox();
             this.btnReadDark = new System.Windows.Forms.Button();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.rbSWTrigger = new System.Windows.Forms.RadioButton();
@@ -667,7 +667,7 @@ namespace SM_Series_SDK
             this.Close.TabIndex = 6;
             this.Close.Text = "Close";
             this.Close.UseVisualStyleBackColor = true;
-            this.Close.Click += new System.EventHandler(this.Close_Click_1);
+            this.Close.Click += new System.EventHandler(this.Close_Click);
             // 
             // contextMenuStrip1
             // 
@@ -816,7 +816,7 @@ namespace SM_Series_SDK
             0,
             0,
             0});
-            this.nTimeAvg.ValueChanged += new System.EventHandler(this.TimeAverage_TextChanged);
+            this.nTimeAvg.ValueChanged += new System.EventHandler(this.nTimeAvg_ValueChanged);
             // 
             // label4
             // 
@@ -895,7 +895,7 @@ namespace SM_Series_SDK
             // groupBox1
             // 
             this.groupBox1.Controls.Add(this.chkOffsetCorrection);
-            this.groupBox1.Controls.Add(this.chkBaselineCorreection);
+            this.groupBox1.Controls.Add(this.chkBaselineCorrection);
             this.groupBox1.Controls.Add(this.btnReadDark);
             this.groupBox1.Location = new System.Drawing.Point(14, 227);
             this.groupBox1.Name = "groupBox1";
@@ -916,17 +916,17 @@ namespace SM_Series_SDK
             this.chkOffsetCorrection.UseVisualStyleBackColor = true;
             this.chkOffsetCorrection.CheckedChanged += new System.EventHandler(this.chkOffsetCorrection_CheckedChanged);
             // 
-            // chkBaselineCorreection
+            // chkBaselineCorrection
             // 
-            this.chkBaselineCorreection.AutoSize = true;
-            this.chkBaselineCorreection.Enabled = false;
-            this.chkBaselineCorreection.Location = new System.Drawing.Point(161, 34);
-            this.chkBaselineCorreection.Name = "chkBaselineCorreection";
-            this.chkBaselineCorreection.Size = new System.Drawing.Size(135, 16);
-            this.chkBaselineCorreection.TabIndex = 1;
-            this.chkBaselineCorreection.Text = "Baseline Correction";
-            this.chkBaselineCorreection.UseVisualStyleBackColor = true;
-            this.chkBaselineCorreection.CheckedChanged += new System.EventHandler(this.chkBaselineCorreection_CheckedChanged);
+            this.chkBaselineCorrection.AutoSize = true;
+            this.chkBaselineCorrection.Enabled = false;
+            this.chkBaselineCorrection.Location = new System.Drawing.Point(161, 34);
+            this.chkBaselineCorrection.Name = "chkBaselineCorrection";
+            this.chkBaselineCorrection.Size = new System.Drawing.Size(135, 16);
+            this.chkBaselineCorrection.TabIndex = 1;
+            this.chkBaselineCorrection.Text = "Baseline Correction";
+            this.chkBaselineCorrection.UseVisualStyleBackColor = true;
+            this.chkBaselineCorrection.CheckedChanged += new System.EventHandler(this.chkBaselineCorrection_CheckedChanged);
             // 
             // btnReadDark
             // 

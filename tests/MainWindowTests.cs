@@ -222,7 +222,7 @@ namespace SM_Series_SDK.Tests
                 Choose(form, 1);
                 Assert.True(readDark.Enabled);
                 int before = Intensities(Save(form, "plain")).Sum();
-                CheckBox baseline = Find<CheckBox>(form, "chkBaselineCorreection");
+                CheckBox baseline = Find<CheckBox>(form, "chkBaselineCorrection");
                 baseline.Checked = true;
                 int[] floored = Intensities(Save(form, "baseline"));
                 Assert.Equal(0, floored.Min());
