@@ -261,7 +261,7 @@ namespace SM_Series_SDK
             Graph graph = new Graph();
             graph.pParent = this;
 
-            graph.TOTNo = pDeviceInfo[CurrentCh].nTOTPixelNo; ;
+            graph.TOTNo = pDeviceInfo[CurrentCh].nTOTPixelNo;
             graph.RealNo = pDeviceInfo[CurrentCh].nRealPixelNo;
 
             double[] temp = new double[pDeviceInfo[CurrentCh].nRealPixelNo];
@@ -319,7 +319,7 @@ namespace SM_Series_SDK
             string SaveFile = AppDomain.CurrentDomain.BaseDirectory + SaveFileName.Text + ".txt";
 
             // Save Data
-            string sLine = "Index\tWavelength(nm)\t\tIntensity\r\n"; ;
+            string sLine = "Index\tWavelength(nm)\t\tIntensity\r\n";
 
             // WriteAllText replaces any earlier file of the same name, and every data row is
             // appended after this header.
@@ -362,7 +362,7 @@ namespace SM_Series_SDK
             {
                 // Offsets and length are in bytes: for SM24 this copies 4 × 2048 = 8192 bytes
                 // starting at byte 4 × 32 = 128.
-                Buffer.BlockCopy(temp2, (int)(sizeof(Int32) * temp.EffectivePixelIndex), buf, (int)(sizeof(Int32) * temp.EffectivePixelIndex), (int)(sizeof(Int32) * temp.nRealPixelNo));
+                Buffer.BlockCopy(temp2, sizeof(Int32) * temp.EffectivePixelIndex, buf, sizeof(Int32) * temp.EffectivePixelIndex, sizeof(Int32) * temp.nRealPixelNo);
             }
             else
             {
@@ -382,7 +382,7 @@ namespace SM_Series_SDK
 
                     string sLine1 = (i + 1).ToString() + "\t" +
                        temp1[0].ToString("####.####") + "\t\t" +
-                       buf[i + temp.EffectivePixelIndex].ToString("####.####") + "\r\n"; ;
+                       buf[i + temp.EffectivePixelIndex].ToString("####.####") + "\r\n";
 
                     File.AppendAllText(SaveFile, sLine1, Encoding.Default);
                 }
@@ -395,7 +395,7 @@ namespace SM_Series_SDK
                     // Rows are numbered from 1, while buf is read from EffectivePixelIndex onward.
                     string sLine1 = (i + 1).ToString() + "\t" +
                        dWL[i].ToString("####.####") + "\t\t" +
-                       buf[i + temp.EffectivePixelIndex].ToString("####.####") + "\r\n"; ;
+                       buf[i + temp.EffectivePixelIndex].ToString("####.####") + "\r\n";
                     File.AppendAllText(SaveFile, sLine1, Encoding.Default);
                 }
             }
@@ -439,8 +439,6 @@ namespace SM_Series_SDK
             int LineNo = 12;
             double[] m_dNmArray = new double[LineNo];
             double[] m_dPxArray = new double[LineNo];
-            double[] pCalPixelArray = new double[5];
-            double[] pCalWavelength = new double[5];
 
             double[] dWL = new double[temp.nRealPixelNo];
 
@@ -471,7 +469,7 @@ namespace SM_Series_SDK
             m_dNmArray[11] = 912.3;
             m_dPxArray[11] = 1570.0;
 
-            SPdbUSBm.spPolyFit(m_dPxArray, m_dNmArray, 12, dCoefficient, 3);
+            SPdbUSBm.spPolyFit(m_dPxArray, m_dNmArray, LineNo, dCoefficient, 3);
         }
 
         private void nTimeAvg_ValueChanged(object sender, EventArgs e)
