@@ -264,16 +264,16 @@ namespace SM_Series_SDK
             graph.TOTNo = pDeviceInfo[CurrentCh].nTOTPixelNo;
             graph.RealNo = pDeviceInfo[CurrentCh].nRealPixelNo;
 
-            double[] temp = new double[pDeviceInfo[CurrentCh].nRealPixelNo];
-            double[] temp1 = new double[pDeviceInfo[CurrentCh].nRealPixelNo];
-            rett = SPdbUSBm.spGetWLTable(temp, CurrentCh);
+            double[] wlTable = new double[pDeviceInfo[CurrentCh].nRealPixelNo];
+            double[] userWL = new double[pDeviceInfo[CurrentCh].nRealPixelNo];
+            rett = SPdbUSBm.spGetWLTable(wlTable, CurrentCh);
 
             if (rb_UserData.Checked)
             {
                 for (int i = 0; i < pDeviceInfo[CurrentCh].nRealPixelNo; i++)
                 {
-                    SPdbUSBm.spPolyCalc(dCoefficient, 3, i + 1, temp1);
-                    graph.dWL = temp1;
+                    SPdbUSBm.spPolyCalc(dCoefficient, 3, i + 1, userWL);
+                    graph.dWL = userWL;
                 }
             }
 
@@ -293,7 +293,7 @@ namespace SM_Series_SDK
                 graph.DataThread.Start();
             }
 
-            graph.WLTableArray = temp;
+            graph.WLTableArray = wlTable;
             // The worker thread is started before ShowDialog, so it runs while the modal graph
             // window is open.
             graph.ShowDialog();
@@ -311,11 +311,11 @@ namespace SM_Series_SDK
         private void GetDataNSave()
         {
             int rett = 0;
-            DeviceInfo temp = pDeviceInfo[CurrentCh];
-            int[] buf = new int[temp.nTOTPixelNo];
-            double[] dWL = new double[temp.nRealPixelNo];
-            double[] temp1 = new double[temp.nRealPixelNo];
-            int[] temp2 = new int[temp.nTOTPixelNo];
+            DeviceInfo dev = pDeviceInfo[CurrentCh];
+            int[] buf = new int[dev.nTOTPixelNo];
+            double[] dWL = new double[dev.nRealPixelNo];
+            double[] userWL = new double[dev.nRealPixelNo];
+            int[] sum = new int[dev.nTOTPixelNo];
             string SaveFile = AppDomain.CurrentDomain.BaseDirectory + SaveFileName.Text + ".txt";
 
             // Save Data
@@ -329,7 +329,7 @@ namespace SM_Series_SDK
 
             if (!bExtTrigger)
             {
-                for (int i = 0; i < temp.lTimeAvg; i++)
+                for (int i = 0; i < dev.lTimeAvg; i++)
                 {
                     if (ChkOutTrigger.Checked)
                     {
@@ -340,49 +340,49 @@ namespace SM_Series_SDK
                         rett = SPdbUSBm.spReadDataEx(buf, CurrentCh);
 
                         // Only the real pixels are summed, so the leading EffectivePixelIndex
-                        // entries of temp2 stay zero. temp2 is allocated on each call, so sums
+                        // entries of sum stay zero. It is allocated on each call, so sums
                         // never carry over from an earlier save.
-                        for (int j = 0; j < temp.nRealPixelNo; j++)
-                            temp2[j + temp.EffectivePixelIndex] += buf[j + temp.EffectivePixelIndex];
+                        for (int j = 0; j < dev.nRealPixelNo; j++)
+                            sum[j + dev.EffectivePixelIndex] += buf[j + dev.EffectivePixelIndex];
                     }
                 }
             }
             else
             {
-                for (int i = 0; i < temp.lTimeAvg; i++)
+                for (int i = 0; i < dev.lTimeAvg; i++)
                 {
                     while ((rett = SPdbUSBm.spReadDataEx(buf, CurrentCh)) == 99) ;
 
-                    for (int j = 0; j < temp.nRealPixelNo; j++)
-                        temp2[j + temp.EffectivePixelIndex] += buf[j + temp.EffectivePixelIndex];
+                    for (int j = 0; j < dev.nRealPixelNo; j++)
+                        sum[j + dev.EffectivePixelIndex] += buf[j + dev.EffectivePixelIndex];
                 }
             }
 
-            if (temp.lTimeAvg == 1)
+            if (dev.lTimeAvg == 1)
             {
                 // Offsets and length are in bytes: for SM24 this copies 4 × 2048 = 8192 bytes
                 // starting at byte 4 × 32 = 128.
-                Buffer.BlockCopy(temp2, sizeof(Int32) * temp.EffectivePixelIndex, buf, sizeof(Int32) * temp.EffectivePixelIndex, sizeof(Int32) * temp.nRealPixelNo);
+                Buffer.BlockCopy(sum, sizeof(Int32) * dev.EffectivePixelIndex, buf, sizeof(Int32) * dev.EffectivePixelIndex, sizeof(Int32) * dev.nRealPixelNo);
             }
             else
             {
-                for (int i = 0; i < temp.nRealPixelNo; i++)
+                for (int i = 0; i < dev.nRealPixelNo; i++)
                 {
                     // Adding 0.5 before the cast rounds the mean of non-negative sums to the
                     // nearest whole number: a sum of 7 over 2 frames gives 3.5 + 0.5 = 4.
-                    buf[i + temp.EffectivePixelIndex] = (int)(temp2[i + temp.EffectivePixelIndex] / (double)temp.lTimeAvg + 0.5);
+                    buf[i + dev.EffectivePixelIndex] = (int)(sum[i + dev.EffectivePixelIndex] / (double)dev.lTimeAvg + 0.5);
                 }
             }
 
             if (rb_UserData.Checked)
             {
-                for (int i = 0; i < temp.nRealPixelNo; i++)
+                for (int i = 0; i < dev.nRealPixelNo; i++)
                 {
-                    SPdbUSBm.spPolyCalc(dCoefficient, 3, i + 1, temp1);
+                    SPdbUSBm.spPolyCalc(dCoefficient, 3, i + 1, userWL);
 
                     string sLine1 = (i + 1).ToString() + "\t" +
-                       temp1[0].ToString("####.####") + "\t\t" +
-                       buf[i + temp.EffectivePixelIndex].ToString("####.####") + "\r\n";
+                       userWL[0].ToString("####.####") + "\t\t" +
+                       buf[i + dev.EffectivePixelIndex].ToString("####.####") + "\r\n";
 
                     File.AppendAllText(SaveFile, sLine1, Encoding.Default);
                 }
@@ -390,12 +390,12 @@ namespace SM_Series_SDK
             }
             else if (rb_FactoryData.Checked)
             {
-                for (int i = 0; i < temp.nRealPixelNo; i++)
+                for (int i = 0; i < dev.nRealPixelNo; i++)
                 {
                     // Rows are numbered from 1, while buf is read from EffectivePixelIndex onward.
                     string sLine1 = (i + 1).ToString() + "\t" +
                        dWL[i].ToString("####.####") + "\t\t" +
-                       buf[i + temp.EffectivePixelIndex].ToString("####.####") + "\r\n";
+                       buf[i + dev.EffectivePixelIndex].ToString("####.####") + "\r\n";
                     File.AppendAllText(SaveFile, sLine1, Encoding.Default);
                 }
             }
@@ -434,13 +434,13 @@ namespace SM_Series_SDK
 
         public void rb_UserData_CheckedChanged(object sender, EventArgs e)
         {
-            DeviceInfo temp = pDeviceInfo[CurrentCh];
+            DeviceInfo dev = pDeviceInfo[CurrentCh];
 
             int LineNo = 12;
             double[] m_dNmArray = new double[LineNo];
             double[] m_dPxArray = new double[LineNo];
 
-            double[] dWL = new double[temp.nRealPixelNo];
+            double[] dWL = new double[dev.nRealPixelNo];
 
             // Twelve pairs of wavelength in nm and pixel position. Both arrays must stay
             // index-aligned and hold as many entries as the count passed to spPolyFit.
